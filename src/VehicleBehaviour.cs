@@ -484,6 +484,11 @@ photonView.RPC("NotifyExitVehicle",PhotonTargets.AllBuffered);
 }
 
 [PunRPC]
+public void NotifyEnterVehicle (int viewID) {
+PlayerInside=PhotonView.Find(viewID).gameObject;
+}
+
+[PunRPC]
 public void NotifyExitVehicle () {
 PlayerInside=null;
 }
@@ -601,5 +606,21 @@ public class VehicleKind {
 
 public string name;
 public GameObject actor;
+
+}
+
+[System.Serializable]
+public class VehicleWeaponSet {
+
+public float FireRate;
+public float Cooldown;
+[HideInInspector]public float CurCooldown;
+public bool InstantiateOverNetwork;
+public Transform[] ShootPos;
+public GameObject Projectile;
+public AudioClip clip;
+[HideInInspector]public int CurAmmoSpent;
+public int AmmoToSpendTilCooldown;
+public GameObject[] MuzzleFlashes;
 
 }

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays one-shot sounds in the world.
+/// </summary>
+public class Audio : MonoBehaviour {
+
+public static Audio instance;
+
+void Awake () {
+instance=this;
+}
+
+public void PlaySound (AudioClip clip,float volume,Vector3 position) {
+AudioSource.PlayClipAtPoint(clip,position,volume);
+}
+
+}
