@@ -37,10 +37,11 @@ return g;
 
 public static void Load () {
 Host.NewScene();
-Resources.prefabs["Shell"]=Make("Shell",Vector3.zero);
-Resources.prefabs["Rocket"]=Make("Rocket",Vector3.zero);
-((GameObject)Resources.prefabs["Shell"]).AddComponent<Bullet>();
-((GameObject)Resources.prefabs["Rocket"]).AddComponent<Bullet>();
+foreach(string projectile in new[]{"Shell","Rocket"}) {
+GameObject prefab=Make(projectile,Vector3.zero);
+prefab.AddComponent<Bullet>();
+Resources.prefabs[projectile]=prefab;
+}
 
 GameObject game=Make("Game",Vector3.zero);
 game.AddComponent<RoomMultiplayerMenu>().team_1.teamName="Red";
@@ -177,7 +178,7 @@ remote.OnPhotonSerializeView(stream,new PhotonMessageInfo());
 }
 }
 return "time="+Time.time.ToString("F2")+" driving="+car.IsBeingDriven+" camera="+VehicleDetector.instance.mode+" weapon="+car.Weapons.IndexOf(car.CurWeapon)
-+" ammo="+AmmoDisplay.instance.AmmoText.text+" reloading="+IngameInterface.instance.ReloadingSprite.enabled+" crosshair="+IngameInterface.instance.Crosshair.enabled
++" ammoSpent="+car.CurWeapon.CurAmmoSpent+" ammoLeft="+AmmoDisplay.instance.AmmoText.text+" reloading="+IngameInterface.instance.ReloadingSprite.enabled+" crosshair="+IngameInterface.instance.Crosshair.enabled
 +" projectiles="+Object.FindObjectsOfType<Bullet>().Length+" turretYaw="+car.turret.eulerAngles.y.ToString("F0")+" car="+car.transform.position
 +" player="+player.transform.position+" body="+player.GetComponentsInChildren<Renderer>()[0].enabled+" enemyHealth="+enemy.health
 +" remote="+remote.transform.position+" remoteWeapon="+remote.Weapons.IndexOf(remote.CurWeapon)+" carAlive="+(car!=null);

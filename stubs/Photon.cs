@@ -16,13 +16,12 @@ public int viewID;
 public bool isMine;
 public PhotonPlayer owner;
 
-public static PhotonView Find(int viewID)=>Object.FindObjectsOfType<PhotonView>().FirstOrDefault(v=>v.viewID==viewID);
+public static PhotonView Find (int viewID)=>Object.FindObjectsOfType<PhotonView>().FirstOrDefault(v=>v.viewID==viewID);
 
 // Calls the [PunRPC] methods of that name on this GameObject.
-public void RPC(string methodName,PhotonTargets target,params object[] parameters) {
-foreach(var c in gameObject.components.ToList()) {
-var m=c.GetType().GetMethod(methodName);
-if(m!=null&&m.IsDefined(typeof(PunRPC),true)) m.Invoke(c,parameters);
+public void RPC (string methodName,PhotonTargets target,params object[] parameters) {
+foreach(var b in gameObject.components.OfType<Behaviour>().ToList()) {
+if(b.GetType().GetMethod(methodName)?.IsDefined(typeof(PunRPC),true)==true) b.Send(methodName,parameters);
 }
 }
 }
@@ -34,8 +33,8 @@ public class PunRPC : System.Attribute {}
 public class PhotonStream {
 public bool isWriting;
 Queue<object> queue=new Queue<object>();
-public void SendNext(object obj)=>queue.Enqueue(obj);
-public object ReceiveNext()=>queue.Dequeue();
+public void SendNext (object obj)=>queue.Enqueue(obj);
+public object ReceiveNext ()=>queue.Dequeue();
 }
 
 public struct PhotonMessageInfo {}
@@ -46,6 +45,6 @@ public Hashtable customProperties=new Hashtable();
 
 public static class PhotonNetwork {
 public static PhotonPlayer player=new PhotonPlayer();
-public static GameObject Instantiate(string prefabName,Vector3 position,Quaternion rotation,int group)=>(GameObject)Object.Instantiate(Resources.Load(prefabName),position,rotation);
-public static void Destroy(GameObject targetGo)=>Object.Destroy(targetGo);
+public static GameObject Instantiate (string prefabName,Vector3 position,Quaternion rotation,int group)=>(GameObject)Object.Instantiate(Resources.Load(prefabName),position,rotation);
+public static void Destroy (GameObject targetGo)=>Object.Destroy(targetGo);
 }

@@ -18,7 +18,7 @@ public static bool operator==(Object a,Object b)=>a is null||a.destroyed ? b is 
 public static bool operator!=(Object a,Object b)=>!(a==b);
 
 // Clones a GameObject with copies of its components; the clone is active, as a prefab's is.
-public static Object Instantiate(Object original,Vector3 position,Quaternion rotation) {
+public static Object Instantiate (Object original,Vector3 position,Quaternion rotation) {
 var source=(GameObject)original;
 var clone=new GameObject(source.name+"(Clone)"){layer=source.layer,activeSelf=false};
 foreach(var c in source.components.Skip(1)) {
@@ -32,7 +32,7 @@ clone.SetActive(true);
 return clone;
 }
 
-public static void Destroy(Object obj) {
+public static void Destroy (Object obj) {
 obj.destroyed=true;
 if(obj is GameObject g) {
 Host.objects.Remove(g);
@@ -41,7 +41,7 @@ foreach(Transform child in g.transform) Destroy(child.gameObject);
 }
 }
 
-public static T[] FindObjectsOfType<T>()=>Host.objects.Where(g=>g.activeInHierarchy).SelectMany(g=>g.components).OfType<T>().ToArray();
+public static T[] FindObjectsOfType<T> ()=>Host.objects.Where(g=>g.activeInHierarchy).SelectMany(g=>g.components).OfType<T>().ToArray();
 }
 
 public class GameObject : Object {
@@ -50,7 +50,7 @@ public bool activeSelf=true;
 public Transform transform;
 internal List<Component> components=new List<Component>();
 
-public GameObject(string name) {
+public GameObject (string name) {
 this.name=name;
 transform=new Transform{gameObject=this};
 components.Add(transform);
@@ -59,7 +59,7 @@ Host.objects.Add(this);
 
 public bool activeInHierarchy=>activeSelf&&(transform.parent==null||transform.parent.gameObject.activeInHierarchy);
 
-public void SetActive(bool value) {
+public void SetActive (bool value) {
 bool was=activeInHierarchy;
 activeSelf=value;
 if(!was&&activeInHierarchy) Wake();
@@ -70,18 +70,18 @@ foreach(var b in components.OfType<Behaviour>().ToList()) b.Wake();
 foreach(Transform child in transform) if(child.gameObject.activeSelf) child.gameObject.Wake();
 }
 
-public T AddComponent<T>() where T:Component,new() {
+public T AddComponent<T> () where T:Component,new() {
 var c=new T{gameObject=this};
 components.Add(c);
 if(activeInHierarchy&&c is Behaviour b) b.Wake();
 return c;
 }
 
-public T GetComponent<T>() where T:class=>components.OfType<T>().FirstOrDefault();
-public T GetComponentInParent<T>() where T:class=>GetComponent<T>()??transform.parent?.gameObject.GetComponentInParent<T>();
-public T[] GetComponentsInChildren<T>()=>components.OfType<T>().Concat(transform.children.SelectMany(t=>t.gameObject.GetComponentsInChildren<T>())).ToArray();
+public T GetComponent<T> () where T:class=>components.OfType<T>().FirstOrDefault();
+public T GetComponentInParent<T> () where T:class=>GetComponent<T>()??transform.parent?.gameObject.GetComponentInParent<T>();
+public T[] GetComponentsInChildren<T> ()=>components.OfType<T>().Concat(transform.children.SelectMany(t=>t.gameObject.GetComponentsInChildren<T>())).ToArray();
 
-public void SendMessage(string methodName,object value) {
+public void SendMessage (string methodName,object value) {
 foreach(var b in components.OfType<Behaviour>().ToList()) b.Send(methodName,value);
 }
 }
@@ -89,9 +89,9 @@ foreach(var b in components.OfType<Behaviour>().ToList()) b.Send(methodName,valu
 public class Component : Object {
 public GameObject gameObject;
 public Transform transform=>gameObject.transform;
-public T GetComponent<T>() where T:class=>gameObject.GetComponent<T>();
-public T GetComponentInParent<T>() where T:class=>gameObject.GetComponentInParent<T>();
-public T[] GetComponentsInChildren<T>()=>gameObject.GetComponentsInChildren<T>();
+public T GetComponent<T> () where T:class=>gameObject.GetComponent<T>();
+public T GetComponentInParent<T> () where T:class=>gameObject.GetComponentInParent<T>();
+public T[] GetComponentsInChildren<T> ()=>gameObject.GetComponentsInChildren<T>();
 }
 
 public class Behaviour : Component {
@@ -107,7 +107,7 @@ if(awoken&&gameObject.activeInHierarchy) Send(value?"OnEnable":"OnDisable");
 }
 }
 
-internal void Wake() {
+internal void Wake () {
 if(!awoken) {
 awoken=true;
 Send("Awake");
@@ -116,7 +116,7 @@ if(on) Send("OnEnable");
 }
 
 // Calls a message by name, as Unity does; an exception is logged and the loop goes on.
-internal void Send(string message,params object[] args) {
+internal void Send (string message,params object[] args) {
 var m=GetType().GetMethod(message,BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic);
 try {
 m?.Invoke(this,BindingFlags.DoNotWrapExceptions,null,m.GetParameters().Length==0?null:args,null);
@@ -127,13 +127,13 @@ Debug.Log(e);
 }
 
 public class MonoBehaviour : Behaviour {
-public void StartCoroutine(IEnumerator routine)=>Host.Run(new Host.Coroutine{owner=this,routine=routine});
-public void StopAllCoroutines()=>Host.coroutines.RemoveAll(c=>c.owner==this);
+public void StartCoroutine (IEnumerator routine)=>Host.Run(new Host.Coroutine{owner=this,routine=routine});
+public void StopAllCoroutines ()=>Host.coroutines.RemoveAll(c=>c.owner==this);
 }
 
 public class WaitForSeconds {
 internal float seconds;
-public WaitForSeconds(float seconds) {
+public WaitForSeconds (float seconds) {
 this.seconds=seconds;
 }
 }
@@ -151,17 +151,18 @@ public float resumeAt;
 public int frame;
 }
 
-public static void NewScene() {
+public static void NewScene () {
 objects.Clear();
 coroutines.Clear();
 Physics.touching.Clear();
 Time.time=0;
 Input.keys.Clear();
+Input.last.Clear();
 Input.axes.Clear();
 }
 
 // Runs a coroutine to its next yield.
-internal static void Run(Coroutine c) {
+internal static void Run (Coroutine c) {
 coroutines.Remove(c);
 if(c.owner.destroyed||!c.routine.MoveNext()) return;
 c.resumeAt=Time.time+((c.routine.Current as WaitForSeconds)?.seconds??0);
@@ -169,7 +170,7 @@ c.frame=frame;
 coroutines.Add(c);
 }
 
-public static void Frame(float deltaTime) {
+public static void Frame (float deltaTime) {
 frame++;
 Time.deltaTime=deltaTime;
 Time.time+=deltaTime;
@@ -196,7 +197,7 @@ internal List<Transform> children=new List<Transform>();
 public Vector3 localPosition;
 Quaternion localRotation=Quaternion.identity;
 
-public void SetParent(Transform p) {
+public void SetParent (Transform p) {
 Vector3 pos=position;
 Quaternion rot=rotation;
 parent?.children.Remove(this);
@@ -220,14 +221,14 @@ public Vector3 eulerAngles=>rotation.eulerAngles;
 public Vector3 forward=>rotation*Vector3.forward;
 public Vector3 right=>rotation*Vector3.right;
 public Vector3 up=>rotation*Vector3.up;
-public IEnumerator GetEnumerator()=>children.ToList().GetEnumerator();
+public IEnumerator GetEnumerator ()=>children.ToList().GetEnumerator();
 }
 
 public struct Vector3 {
 public float x,y,z;
 public static readonly Vector3 zero=new Vector3(),up=new Vector3(0,1,0),right=new Vector3(1,0,0),forward=new Vector3(0,0,1);
 
-public Vector3(float x,float y,float z) {
+public Vector3 (float x,float y,float z) {
 this.x=x;
 this.y=y;
 this.z=z;
@@ -239,8 +240,8 @@ public static Vector3 operator+(Vector3 a,Vector3 b)=>(N.Vector3)a+(N.Vector3)b;
 public static Vector3 operator-(Vector3 a,Vector3 b)=>(N.Vector3)a-(N.Vector3)b;
 public static Vector3 operator*(Vector3 a,float d)=>(N.Vector3)a*d;
 public float magnitude=>((N.Vector3)this).Length();
-public static Vector3 Lerp(Vector3 a,Vector3 b,float t)=>N.Vector3.Lerp(a,b,t);
-public override string ToString()=>$"({x:F1}, {y:F1}, {z:F1})";
+public static Vector3 Lerp (Vector3 a,Vector3 b,float t)=>N.Vector3.Lerp(a,b,t);
+public override string ToString ()=>$"({x:F1}, {y:F1}, {z:F1})";
 }
 
 public struct Vector2 {
@@ -251,15 +252,15 @@ public static Vector2 zero;
 public struct Quaternion {
 const float Deg=System.MathF.PI/180;
 N.Quaternion q;
-Quaternion(N.Quaternion q) {
+Quaternion (N.Quaternion q) {
 this.q=q;
 }
 
 public static Quaternion identity=>new Quaternion(N.Quaternion.Identity);
-public static Quaternion Euler(Vector3 e)=>new Quaternion(N.Quaternion.CreateFromYawPitchRoll(e.y*Deg,e.x*Deg,e.z*Deg));
-public static Quaternion LookRotation(Vector3 forward)=>Euler(new Vector3(-System.MathF.Asin(forward.y/forward.magnitude)/Deg,System.MathF.Atan2(forward.x,forward.z)/Deg,0));
-public static Quaternion Lerp(Quaternion a,Quaternion b,float t)=>new Quaternion(N.Quaternion.Lerp(a.q,b.q,t));
-public static Quaternion Inverse(Quaternion r)=>new Quaternion(N.Quaternion.Inverse(r.q));
+public static Quaternion Euler (Vector3 e)=>new Quaternion(N.Quaternion.CreateFromYawPitchRoll(e.y*Deg,e.x*Deg,e.z*Deg));
+public static Quaternion LookRotation (Vector3 forward)=>Euler(new Vector3(-System.MathF.Asin(forward.y/forward.magnitude)/Deg,System.MathF.Atan2(forward.x,forward.z)/Deg,0));
+public static Quaternion Lerp (Quaternion a,Quaternion b,float t)=>new Quaternion(N.Quaternion.Lerp(a.q,b.q,t));
+public static Quaternion Inverse (Quaternion r)=>new Quaternion(N.Quaternion.Inverse(r.q));
 public static Quaternion operator*(Quaternion a,Quaternion b)=>new Quaternion(a.q*b.q);
 public static Vector3 operator*(Quaternion r,Vector3 v)=>N.Vector3.Transform(v,r.q);
 
@@ -271,12 +272,12 @@ return new Vector3(Angle(System.MathF.Asin(Mathf.Clamp(-f.y,-1,1))),Angle(System
 set=>this=Euler(value);
 }
 
-static float Angle(float radians)=>(radians/Deg+360)%360;
+static float Angle (float radians)=>(radians/Deg+360)%360;
 }
 
 public static class Mathf {
 public const float Infinity=float.PositiveInfinity;
-public static float Clamp(float value,float min,float max)=>value<min?min:value>max?max:value;
+public static float Clamp (float value,float min,float max)=>value<min?min:value>max?max:value;
 }
 
 public record struct Color(float r,float g,float b) {
@@ -305,10 +306,10 @@ public class AudioSource : Behaviour {
 public AudioClip clip;
 public float volume=1;
 public bool isPlaying;
-public void Play()=>isPlaying=true;
-public void Stop()=>isPlaying=false;
+public void Play ()=>isPlaying=true;
+public void Stop ()=>isPlaying=false;
 
-public static void PlayClipAtPoint(AudioClip clip,Vector3 position,float volume) {
+public static void PlayClipAtPoint (AudioClip clip,Vector3 position,float volume) {
 var g=new GameObject("One shot audio");
 g.transform.position=position;
 var source=g.AddComponent<AudioSource>();
@@ -349,7 +350,7 @@ public static class Physics {
 internal static HashSet<(SphereCollider,SphereCollider)> touching=new HashSet<(SphereCollider,SphereCollider)>();
 
 // Rigidbodies move by their velocity unless frozen; spheres that come to overlap get OnCollisionEnter.
-internal static void Step(float deltaTime) {
+internal static void Step (float deltaTime) {
 foreach(var r in Object.FindObjectsOfType<Rigidbody>()) if(r.constraints==RigidbodyConstraints.None) r.transform.position+=r.velocity*deltaTime;
 var s=Object.FindObjectsOfType<SphereCollider>();
 for(int i=0; i<s.Length; i++) for(int j=i+1; j<s.Length; j++) {
@@ -362,7 +363,7 @@ s[j].gameObject.SendMessage("OnCollisionEnter",new Collision{gameObject=s[i].gam
 }
 
 // Hits the nearest sphere in front of the origin, skipping layer 2 (Ignore Raycast).
-public static bool Raycast(Vector3 origin,Vector3 direction,out RaycastHit hitInfo,float maxDistance) {
+public static bool Raycast (Vector3 origin,Vector3 direction,out RaycastHit hitInfo,float maxDistance) {
 hitInfo=null;
 N.Vector3 d=N.Vector3.Normalize(direction);
 foreach(var s in Object.FindObjectsOfType<SphereCollider>()) {
@@ -380,11 +381,11 @@ public static class Input {
 public static HashSet<string> keys=new HashSet<string>();
 public static Dictionary<string,float> axes=new Dictionary<string,float>();
 internal static HashSet<string> last=new HashSet<string>();
-public static bool GetKey(KeyCode key)=>keys.Contains(key+"");
-public static bool GetKeyDown(KeyCode key)=>GetKeyDown(key+"");
-public static bool GetKeyDown(string name)=>keys.Contains(name)&&!last.Contains(name);
-public static float GetAxis(string axisName)=>axes.TryGetValue(axisName,out float v)?v:0;
-public static bool GetMouseButton(int button)=>keys.Contains("Mouse"+button);
+public static bool GetKey (KeyCode key)=>keys.Contains(key+"");
+public static bool GetKeyDown (KeyCode key)=>GetKeyDown(key+"");
+public static bool GetKeyDown (string name)=>keys.Contains(name)&&!last.Contains(name);
+public static float GetAxis (string axisName)=>axes.TryGetValue(axisName,out float v)?v:0;
+public static bool GetMouseButton (int button)=>keys.Contains("Mouse"+button);
 }
 
 public enum KeyCode { E, M, N }
@@ -394,20 +395,20 @@ public static float deltaTime,time;
 }
 
 public static class Debug {
-public static void Log(object message)=>System.Console.WriteLine(message);
-public static void DrawLine(Vector3 start,Vector3 end) {}
+public static void Log (object message)=>System.Console.WriteLine(message);
+public static void DrawLine (Vector3 start,Vector3 end) {}
 }
 
 public static class Gizmos {
 public static Color color;
-public static void DrawWireSphere(Vector3 center,float radius) {}
-public static void DrawLine(Vector3 from,Vector3 to) {}
+public static void DrawWireSphere (Vector3 center,float radius) {}
+public static void DrawLine (Vector3 from,Vector3 to) {}
 }
 
 public static class Cursor {
 public static CursorLockMode lockState;
 public static bool visible=true;
-public static void SetCursor(Texture2D texture,Vector2 hotspot,CursorMode cursorMode) {}
+public static void SetCursor (Texture2D texture,Vector2 hotspot,CursorMode cursorMode) {}
 }
 
 public enum CursorLockMode { None, Locked }
@@ -417,7 +418,7 @@ public class HideInInspector : System.Attribute {}
 
 public static class Resources {
 public static Dictionary<string,Object> prefabs=new Dictionary<string,Object>();
-public static Object Load(string path)=>prefabs[path];
+public static Object Load (string path)=>prefabs[path];
 }
 }
 
