@@ -148,8 +148,9 @@ w.clip=network ? null : new AudioClip();
 w.ShootPos=new Transform[barrels];
 w.MuzzleFlashes=new GameObject[barrels];
 for(int i=0; i<barrels; i++) {
-w.ShootPos[i]=Make("ShootPos",new Vector3(i-0.5f*(barrels-1),0,1.5f),turret).transform;
-w.MuzzleFlashes[i]=Make("MuzzleFlash",new Vector3(i-0.5f*(barrels-1),0,1.6f),turret);
+float x=i-0.5f*(barrels-1);
+w.ShootPos[i]=Make("ShootPos",new Vector3(x,0,1.5f),turret).transform;
+w.MuzzleFlashes[i]=Make("MuzzleFlash",new Vector3(x,0,1.6f),turret);
 w.MuzzleFlashes[i].SetActive(false);
 }
 return w;

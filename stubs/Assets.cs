@@ -36,8 +36,8 @@ public float[] rotationValueR;
 }
 
 public static class CFInput {
-public static bool GetKeyDown(KeyCode key)=>Input.GetKeyDown(key);
-public static bool GetKey(KeyCode key)=>Input.GetKey(key);
-public static float GetAxis(string axisName)=>Input.GetAxis(axisName);
-public static bool GetMouseButton(int button)=>Input.GetMouseButton(button);
+public static bool GetKeyDown (KeyCode key)=>Input.GetKeyDown(key);
+public static bool GetKey (KeyCode key)=>Input.GetKey(key);
+public static float GetAxis (string axisName)=>Input.GetAxis(axisName);
+public static bool GetMouseButton (int button)=>Input.GetMouseButton(button);
 }

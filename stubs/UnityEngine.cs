@@ -65,7 +65,7 @@ activeSelf=value;
 if(!was&&activeInHierarchy) Wake();
 }
 
-void Wake() {
+void Wake () {
 foreach(var b in components.OfType<Behaviour>().ToList()) b.Wake();
 foreach(Transform child in transform) if(child.gameObject.activeSelf) child.gameObject.Wake();
 }
