@@ -259,12 +259,13 @@ IsShooting=false;
 }
 
 IEnumerator ReloadTransition (float time) {
+VehicleWeaponSet weapon=CurWeapon;
 CanShoot=false;
 Audio.instance.PlaySound(ReloadClip,1.0f,transform.position);
 IngameInterface.instance.ReloadingSprite.enabled=true;
 // Ends 0.05 seconds before the cooldown, so firing is ready again as the cooldown runs out.
 yield return new WaitForSeconds(time-0.05f);
-CurWeapon.CurAmmoSpent=0;
+weapon.CurAmmoSpent=0;
 IngameInterface.instance.ReloadingSprite.enabled=false;
 CanShoot=true;
 
@@ -320,6 +321,7 @@ timer=0;
 public void EnterVehicle () {
 
 PlayerEnteredAtLeastOneTime=true;
+timeWithoutPlayerInside=0;
 // Runs on the entering client; the VehicleDetector singleton belongs to the local player.
 VehicleDetector.instance.GetComponentInParent<DynamicRendererBehaviour>().enabled=false;
 
@@ -425,6 +427,7 @@ SetLayerReprocically(transform,0);
 if(controller!=null) {
 controller.engineRunning=false;
 }
+photonView.RPC("NetStopEngine",PhotonTargets.AllBuffered);
 
 IsShooting=false;
 
@@ -472,6 +475,7 @@ SetLayerReprocically(transform,0);
 if(controller!=null) {
 controller.engineRunning=false;
 }
+photonView.RPC("NetStopEngine",PhotonTargets.AllBuffered);
 
 IsShooting=false;
 

@@ -116,10 +116,10 @@ Assert.True(shots[0].transform.forward.z>0.99f);
 Example.Step("Mouse0 *100");
 Assert.Equal(10,Shots().Length);
 Assert.True(IngameInterface.instance.ReloadingSprite.enabled);
+Example.Step("2");
 Example.Step("*30");
 Assert.False(IngameInterface.instance.ReloadingSprite.enabled);
-Assert.Equal(0,car.CurWeapon.CurAmmoSpent);
-Example.Step("2");
+Assert.Equal(0,car.Weapons[0].CurAmmoSpent);
 IngameInterface.instance.curScreen=0;
 Example.Step("Mouse0 *30");
 Assert.Equal(10,Shots().Length);
@@ -150,6 +150,12 @@ public void EmptyCarIsDestroyedOnlyAfterBeingDriven () {
 Example.Step("*1100");
 Assert.True(car!=null);
 Enter();
+Example.Step("*25");
+Example.Step("E");
+// Idle time starts again at each entry.
+Example.Step("*500");
+Example.Step("MouseX=45 MouseY=-13");
+Example.Step("E");
 Example.Step("*25");
 Example.Step("E");
 Example.Step("*990");
