@@ -342,7 +342,7 @@ AmmoDisplay.instance.mode=AmmoDisplayMode.Vehicle;
 EnterTimer=0;
 
 // Layer 2 is Unity's Ignore Raycast layer, so the aim ray passes through the vehicle.
-SetLayerReprocically(transform,2);
+SetLayerRecursively(transform,2);
 
 photonView.RPC("NetStartEngine",PhotonTargets.AllBuffered);
 
@@ -380,11 +380,11 @@ controller.KillOrStartEngine();
 
 }
 
-void SetLayerReprocically (Transform origin,int layer) {
+void SetLayerRecursively (Transform origin,int layer) {
 
 origin.gameObject.layer=layer;
 foreach(Transform child in origin) {
-SetLayerReprocically(child,layer);
+SetLayerRecursively(child,layer);
 }
 
 }
@@ -422,7 +422,7 @@ AmmoDisplay.instance.mode=AmmoDisplayMode.Player;
 Settings.instance.Sensitivity=Settings.instance.OriginalSensitivity;
 Cursor.SetCursor(null,Vector2.zero,CursorMode.Auto);
 
-SetLayerReprocically(transform,0);
+SetLayerRecursively(transform,0);
 
 if(controller!=null) {
 controller.engineRunning=false;
@@ -440,7 +440,7 @@ photonView.RPC("NotifyExitVehicle",PhotonTargets.AllBuffered);
 
 }else {
 
-SetLayerReprocically(transform,0);
+SetLayerRecursively(transform,0);
 
 }
 
@@ -470,7 +470,7 @@ AmmoDisplay.instance.mode=AmmoDisplayMode.Player;
 Settings.instance.Sensitivity=Settings.instance.OriginalSensitivity;
 Cursor.SetCursor(null,Vector2.zero,CursorMode.Auto);
 
-SetLayerReprocically(transform,0);
+SetLayerRecursively(transform,0);
 
 if(controller!=null) {
 controller.engineRunning=false;
