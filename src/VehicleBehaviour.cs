@@ -230,7 +230,7 @@ IsShooting=false;
 
 StartCoroutine(AnimateMuzzleFlash());
 for(int i=0; i<CurWeapon.ShootPos.Length; i++) {
-GameObject obj=PhotonNetwork.Instantiate(CurWeapon.Projectile.name,CurWeapon.ShootPos[i].position,Quaternion.LookRotation(lastHitPoint-CurWeapon.ShootPos[i].position),0) as GameObject;
+GameObject obj=PhotonNetwork.Instantiate(CurWeapon.Projectile.name,CurWeapon.ShootPos[i].position,Quaternion.LookRotation(lastHitPoint-CurWeapon.ShootPos[i].position),0);
 if(obj.GetComponent<Bullet>()!=null) {
 obj.GetComponent<Bullet>().doDamage=true;
 }
