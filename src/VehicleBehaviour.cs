@@ -174,9 +174,7 @@ try {
 if(CFInput.GetAxis("Mouse ScrollWheel")>0.0f || CFInput.GetKey(KeyCode.M)) {
 int newWeapon=CurrentWeapon+1;
 if(Weapons[newWeapon]!=null) {
-if(Weapons[newWeapon]!=null) {
 CurWeapon=Weapons[newWeapon];
-}
 CurrentWeapon=newWeapon;
 }else {
 newWeapon=CurrentWeapon;
@@ -186,9 +184,7 @@ newWeapon=CurrentWeapon;
 if(CFInput.GetAxis("Mouse ScrollWheel")<0.0f || CFInput.GetKey(KeyCode.N)) {
 int newWeapon=CurrentWeapon-1;
 if(Weapons[newWeapon]!=null) {
-if(Weapons[newWeapon]!=null) {
 CurWeapon=Weapons[newWeapon];
-}
 CurrentWeapon=newWeapon;
 }else {
 newWeapon=CurrentWeapon;
