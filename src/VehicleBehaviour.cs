@@ -136,11 +136,6 @@ RaycastHit hit;
 // Starting the ray slightly above the camera keeps it from hitting the vehicle right in front of
 // it.
 if(Physics.Raycast(Camera.main.transform.position+Camera.main.transform.up*0.15f,Camera.main.transform.forward*100.0f,out hit,Mathf.Infinity)) {
-
-    Quaternion newRotation = Quaternion.LookRotation(turret.transform.position - hit.point);
-    // Zeroing the pitch keeps only yaw and roll from the look rotation.
-    newRotation.eulerAngles=new Vector3(0,newRotation.eulerAngles.y,newRotation.eulerAngles.z);
-
     lastHitPoint=hit.point;
     Debug.DrawLine(Camera.main.transform.position,lastHitPoint);
     CanShoot=true;

@@ -269,7 +269,6 @@ get {
 Vector3 f=this*Vector3.forward,r=this*Vector3.right,u=this*Vector3.up;
 return new Vector3(Angle(System.MathF.Asin(Mathf.Clamp(-f.y,-1,1))),Angle(System.MathF.Atan2(f.x,f.z)),Angle(System.MathF.Atan2(r.y,u.y)));
 }
-set=>this=Euler(value);
 }
 
 static float Angle (float radians)=>(radians/Deg+360)%360;
